@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class InappGamePlayScene : MonoBehaviour {
+	
+
+	public ScrollRect PanelRect;
+	public int temp = 1;
+	
+	void OnEnable()
+	{
+
+		if(temp == 1){
+			PanelRect.velocity = new Vector2(-3000, 0);
+			temp = 2;
+		}else if(temp == 2){
+			PanelRect.velocity = new Vector2(3000, 0);
+			temp = 1;
+		}
+		
+	}
+	
+
+}

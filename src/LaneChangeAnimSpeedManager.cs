@@ -1,0 +1,55 @@
+using UnityEngine;
+public class LaneChangeAnimSpeedManager : MonoBehaviour
+{
+    public LapCountManager LCM;
+
+
+
+
+    // Use this for initialization
+    void Start()
+    {
+
+
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (LCM.CurrentLap == 2)
+        {
+            gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.4f;
+        }
+        else if (LCM.CurrentLap == 3)
+        {
+            gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.5f;
+        }
+        else if (LCM.CurrentLap == 4)
+        {
+            gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.6f;
+        }
+        else if (LCM.CurrentLap == 5)
+        {
+            gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.7f;
+        }
+        else if (LCM.CurrentLap == 6)
+        {
+            gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.8f;
+        }
+        else if (LCM.CurrentLap == 7)
+        {
+            gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.9f;
+        }
+        else if (LCM.CurrentLap == 8)
+        {
+            gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 3f;
+        }
+
+
+
+
+
+    }
+}
