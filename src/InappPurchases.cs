@@ -7,21 +7,22 @@ public class InappPurchases : MonoBehaviour
 
     void Start()
     {
-
+        StoreBilling.Init(publicKey);
     }
 
     void OnEnable()
     {
-
+        StoreBilling.PurchaseSucceeded += verification;
     }
 
     void OnDisable()
     {
-
+        StoreBilling.PurchaseSucceeded -= verification;
     }
 
     public void Buy(string sku)
     {
+        StoreBilling.Purchase(sku);
     }
 
     void verify()

@@ -316,9 +316,11 @@ namespace UnityEngine
 			return objects.Where(g => g.activeSelf);
 		}
 
-		/// <summary>Drops the current scene, has the host build the named one, then wakes its active objects.</summary>
+		/// <summary>Disables and drops the current scene, has the host build the named one, then wakes its active objects.</summary>
 		public static void LoadScene(string name)
 		{
+			foreach (var g in objects.ToList())
+				g.SetActive(false);
 			objects.Clear();
 			pending.Clear();
 			loadingOperation = null;

@@ -16,11 +16,12 @@ public abstract class SceneTest
 
 	static readonly string[] Screens = { "PlayScreen", "PauseScreen", "LevelCompleteScreen", "LevelFailedScreen", "ReviveScreen", "InAppScreen" };
 
-	/// <summary>Loads the scene afresh, with PlayerPrefs emptied and time running.</summary>
+	/// <summary>Loads the scene afresh, with PlayerPrefs emptied, time running and the store unpaid.</summary>
 	protected void Load(string scene)
 	{
 		Console.SetOut(Log);
 		PlayerPrefs.DeleteAll();
+		StoreBilling.AnswersPaid = false;
 		Time.timeScale = 1;
 		Program.Play(scene);
 	}

@@ -63,4 +63,16 @@ public class ShopTests : SceneTest
 		Assert.Equal(3100, PlayerPrefs.GetInt("TOTAL_CASH"));
 		Assert.False(Find("ReviveInappDialog").activeSelf);
 	}
+
+	[Fact]
+	public void StorePurchaseCountsOnlyWhenPaid()
+	{
+		Load("Menu");
+		Call("Shop", "Buy", "noads");
+		Assert.Equal(1, Count("Purchase of noads not paid"));
+		Assert.Equal(0, PlayerPrefs.GetInt("CAN_SHOW_ADS"));
+		StoreBilling.AnswersPaid = true;
+		Call("Shop", "Buy", "noads");
+		Assert.Equal(1, PlayerPrefs.GetInt("CAN_SHOW_ADS"));
+	}
 }
