@@ -16,7 +16,7 @@ public class DustIntensityManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Capped at 2, which is where speed/25 reaches at speed 100, so the size is continuous at
+		// Capped at 2, which is where speed/50 reaches at speed 100, so the size is continuous at
 		// the cap; speed 50 gives 1.
 		if( PlayerHomove.speed>100  )
 		{
@@ -25,7 +25,7 @@ public class DustIntensityManager : MonoBehaviour {
 		else
 		{
 
-			PS.startSize= (PlayerHomove.speed/25) ;
+			PS.startSize= (PlayerHomove.speed/50) ;
 
 		}
 	}

@@ -12,8 +12,6 @@ public class EnableOtherObjectOnEnable : MonoBehaviour {
 
 	private void OnEnable()
 	{
-		// If this object is disabled before the delay runs out, the pending call still fires and
-		// switches the other object back on.
 		Invoke ("EnObject", DelayTime);
 	}
 
@@ -27,6 +25,7 @@ public class EnableOtherObjectOnEnable : MonoBehaviour {
 
 	private void OnDisable()
 	{
+		CancelInvoke ("EnObject");
 		// A zero-delay Invoke runs on a later frame rather than inside OnDisable.
 		Invoke ("DisObject", 0f);
 	}

@@ -60,4 +60,38 @@ public class EffectTests : SceneTest
 		Frame();
 		Assert.Equal(0.2f, beep.MyAudio.volume);
 	}
+
+	[Fact]
+	public void DustGrowsWithSpeedUpToItsCap()
+	{
+		Load("Level1");
+		var path = Get<hoMove>("PlayerCar");
+		var dust = Get<ParticleSystem>("Dust");
+		path.speed = 50;
+		Frame();
+		Assert.Equal(1, dust.startSize);
+		path.speed = 100;
+		Frame();
+		Assert.Equal(2, dust.startSize);
+		path.speed = 150;
+		Frame();
+		Assert.Equal(2, dust.startSize);
+	}
+
+	[Fact]
+	public void OtherObjectSwitchesOnAfterTheDelayAndStaysOffOnceDisabled()
+	{
+		Load("Level1");
+		Call("GameManager", "ShowLevelCompleteObjects");
+		Run("wait 0.9");
+		Assert.False(Find("NextButton").activeSelf);
+		Run("wait 0.2");
+		Assert.True(Find("NextButton").activeSelf);
+		Call("GameManager", "ShowPlayScreenObjects");
+		Call("GameManager", "ShowLevelCompleteObjects");
+		Run("wait 0.5");
+		Call("GameManager", "ShowPlayScreenObjects");
+		Run("wait 2");
+		Assert.False(Find("NextButton").activeSelf);
+	}
 }
