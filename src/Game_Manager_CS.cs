@@ -87,7 +87,9 @@ public class Game_Manager_CS : MonoBehaviour
 		if (!wController) {
 		
 			
-			wController = GameObject.FindGameObjectWithTag ("HeadPart").GetComponent<WeaponController> ();
+			GameObject headPart = GameObject.FindGameObjectWithTag ("HeadPart");
+			if (headPart)
+				wController = headPart.GetComponent<WeaponController> ();
 					}
 		
 		
@@ -95,12 +97,14 @@ public class Game_Manager_CS : MonoBehaviour
 		if (!boostParticlesR) {
 			boostParticlesR = GameObject.FindGameObjectWithTag ("BoostPartclesR");
 			// Boost particles begin hidden the moment they are first found.
-			boostParticlesR.SetActive (false);
+			if (boostParticlesR)
+				boostParticlesR.SetActive (false);
 				}
 		
 		if (!boostParticlesL) {
 			boostParticlesL = GameObject.FindGameObjectWithTag ("BoostPartclesL");
-			boostParticlesL.SetActive (false);
+			if (boostParticlesL)
+				boostParticlesL.SetActive (false);
 				}
 
 		// Escape or Back toggles play and pause, and closes the shop; on the other screens it does
@@ -135,10 +139,10 @@ public class Game_Manager_CS : MonoBehaviour
 			}
 		}
 		
-		// While the fire button is held, the gun fires every frame and drains the fill bar by 0.3
-		// per second, so a full bar lasts about 3.3 seconds of game time. Empty disables the
-		// button.
-		if(shooting)
+		// While the fire button is held and the gun is found, it fires every frame and drains the
+		// fill bar by 0.3 per second, so a full bar lasts about 3.3 seconds of game time. Empty
+		// disables the button.
+		if(shooting && wController)
 		{
 			wController.CurrentWeapon=0;
 			if (shootSlider.GetComponent<Image> ().fillAmount > 0f) {
@@ -152,7 +156,7 @@ public class Game_Manager_CS : MonoBehaviour
 		}
 		else
 		{
-			// Starts a new coroutine every frame the button is not held, so many overlapping
+			// Otherwise starts a new coroutine every frame, so many overlapping
 			// refills run at once.
 			StartCoroutine(Reload());
 		}

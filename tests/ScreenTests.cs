@@ -28,6 +28,26 @@ public class ScreenTests : SceneTest
 	}
 
 	[Fact]
+	public void UpdateRunsOnBeforeTheHeadPartAndBoostParticlesExist()
+	{
+		Load("Level1");
+		var manager = Get<Game_Manager_CS>("GameManager");
+		Find("HeadPart").SetActive(false);
+		manager.wController = null;
+		manager.boostParticlesR = null;
+		PlayerPrefs.SetInt("RocketRemain", 1);
+		Call("GameManager", "OnShootBtnDown");
+		Run("key Escape");
+		AssertScreen("PauseScreen");
+		Assert.True(Find("RocketButton").activeSelf);
+		Find("HeadPart").SetActive(true);
+		Find("BoostParticlesR").SetActive(true);
+		Frame();
+		Assert.Same(Get<WeaponController>("HeadPart"), manager.wController);
+		Assert.False(Find("BoostParticlesR").activeSelf);
+	}
+
+	[Fact]
 	public void EscapeTogglesPauseAndClosesTheShopOnly()
 	{
 		Load("Level1");
